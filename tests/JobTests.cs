@@ -42,10 +42,10 @@ public class JobTests
 	public void MenuButtonsLoadScenesAndQuit ()
 	{
 		GameObject menu = Make<LevelManager> ().gameObject;
-		menu.SendMessage ("begin");
-		Assert.Equal ("Tutorial_1", SceneManager.GetActiveScene ().name);
 		menu.SendMessage ("controls");
 		Assert.Equal ("_controls", SceneManager.GetActiveScene ().name);
+		menu.SendMessage ("begin");
+		Assert.Equal ("Tutorial_1", SceneManager.GetActiveScene ().name);
 		Assert.False (Application.quitAsked);
 		menu.SendMessage ("end");
 		Assert.True (Application.quitAsked);
